@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+
+namespace BRIVIRIO
+{ // list of multiple bamboo poles, allow the character to reach higher places
+    class MovingBladeSet
+    {
+        private List<MovingBlade> mbSet;
+        public MovingBladeSet()
+        {
+            mbSet = new List<MovingBlade>();
+        }
+        public void add(MovingBlade a)
+        {
+            mbSet.Add(a);
+        }
+        public void remove(MovingBlade a)
+        {
+            a.RemoveFromAutoDrawSet();
+            mbSet.Remove(a);
+        }
+        public int getSize()
+        {
+            return mbSet.Count;
+        }
+
+
+        /// <summary>
+        /// Reflects the hero and bun against every blade. Baddies and bombs are paired by index, so
+        /// the bomb set needs at least as many entries as the baddie set.
+        /// </summary>
+        public void Update(SolidCircle obj1, SolidCircle obj2, BaddieSet1 obj3, BombSet obj4)
+        {
+            foreach (MovingBlade a in mbSet)
+            {
+                obj1.Reflect(a); // fukuda
+                obj2.Reflect(a); // bun
+            }
+            for (int i = 0; i < obj3.getSize(); i++)
+            {// bad vs bomb
+                foreach (MovingBlade b in mbSet)
+                {
+                    obj3.getIndexOf(i).Reflect(b);
+                    obj4.getIndexOf(i).Reflect(b);
+                }
+            }
+        }
+        /// <summary>
+        /// Bounces the hero first, then moves the blade and checks whether the hero is riding it.
+        /// </summary>
+        public void UpdateTo(Hero hero)
+        {
+            foreach (MovingBlade a in mbSet)
+            {
+                hero.Reflect(a);
+                a.Update(hero);
+            }
+        }
+        
+
+
+        public MovingBlade getIndexOf(int i)
+        {
+            return mbSet[i];
+        }
+    }
+}
