@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using System;
 using XNACS1Lib;
+using static XNACS1Lib.XNACS1Base;
 
 namespace BRIVIRIO
 {

@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using XNACS1Lib;
+using static XNACS1Lib.XNACS1Base;
 namespace BRIVIRIO
 {
     /// <summary>

@@ -250,16 +250,16 @@ namespace BRIVIRIO
             {
                 switch (b)
                 {
-                    case BoundCollideStatus.TOP:
+                    case BoundCollideStatus.CollideTop:
                         VelocityY = -VelocityY;
                         break;
-                    case BoundCollideStatus.LEFT:
+                    case BoundCollideStatus.CollideLeft:
                         VelocityX = -VelocityX;
                         break;
-                    case BoundCollideStatus.RIGHT:
+                    case BoundCollideStatus.CollideRight:
                         VelocityX = -VelocityX;
                         break;
-                    case BoundCollideStatus.BOTTOM:
+                    case BoundCollideStatus.CollideBottom:
                         setDying();
                         break;
                 }

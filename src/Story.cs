@@ -30,7 +30,7 @@ namespace BRIVIRIO
 
         public override void Load()
         { 
-            XNACS1Base.World.SetBackgroundColor(Microsoft.Xna.Framework.Graphics.Color.Red);
+            XNACS1Base.World.SetBackgroundColor(Color.Red);
             XNACS1Base.World.SetBackgroundTexture("closedScroll"); 
         }
 
@@ -50,13 +50,13 @@ namespace BRIVIRIO
                 if (charcount == 1)
                 {
                     XNACS1Base.World.SetBackgroundTexture("storyscroll");
-                    XNACS1Base.World.SetBackgroundColor(Microsoft.Xna.Framework.Graphics.Color.Red);
+                    XNACS1Base.World.SetBackgroundColor(Color.Red);
 
                 }
 
                 if (charcount == 2)
                 {
-                    XNACS1Base.World.SetBackgroundColor(Microsoft.Xna.Framework.Graphics.Color.Red);
+                    XNACS1Base.World.SetBackgroundColor(Color.Red);
                     XNACS1Base.World.SetBackgroundTexture("smallScroll");
                     character.Visible = true;
                     detail.Visible = true;
@@ -66,7 +66,7 @@ namespace BRIVIRIO
 
                 if (charcount == 3)
                 {
-                    XNACS1Base.World.SetBackgroundColor(Microsoft.Xna.Framework.Graphics.Color.Red);
+                    XNACS1Base.World.SetBackgroundColor(Color.Red);
                     XNACS1Base.World.SetBackgroundTexture("smallScroll");
                     character.Texture = "BorgR";
                     character.Visible = true;
