@@ -12,10 +12,6 @@ namespace XNACS1Lib
 
         public GamePadThumbSticks ThumbSticks { get; private set; }
 
-        internal GamePadInput()
-        {
-        }
-
         /// <summary>
         /// Takes this frame's states; a button is clicked on the frame it goes down.
         /// </summary>
