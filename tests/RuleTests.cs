@@ -172,6 +172,17 @@ namespace BRIVIRIO.Tests
         }
 
         [Fact]
+        public void HeroWalkingPastABladesEndFallsOffIt()
+        {
+            var hero = new Hero();
+            var level = new Level2(ref hero);
+            Frame(level);
+            Assert.Equal(Hero.AirState.Land, hero.mCurrentAirState);
+            Frames(level, 30, Keys.Right);
+            Assert.True(hero.CenterY < 25);
+        }
+
+        [Fact]
         public void FallingBladeDropsOnlyWhenStoodOn()
         {
             var blade = new FallingBlade(new Vector2(100, 50), 20);

@@ -81,18 +81,13 @@ namespace XNACS1Lib
         }
 
         /// <summary>
+        /// Two circles meet by centre distance; otherwise a circle counts as its bounding square.
         /// Touching counts; Visible plays no part.
         /// </summary>
         public bool Collided(XNACS1Primitive other)
         {
             if (Round && other.Round)
                 return Vector2.Distance(Center, other.Center) <= Extent.X + other.Extent.X + kTouch;
-            if (Round || other.Round)
-            {
-                XNACS1Primitive circle = Round ? this : other, box = Round ? other : this;
-                Vector2 nearest = Vector2.Clamp(circle.Center, box.Center - box.Extent, box.Center + box.Extent);
-                return Vector2.Distance(circle.Center, nearest) <= circle.Extent.X + kTouch;
-            }
             Vector2 gap = new Vector2(Math.Abs(CenterX - other.CenterX), Math.Abs(CenterY - other.CenterY));
             return gap.X <= Extent.X + other.Extent.X + kTouch && gap.Y <= Extent.Y + other.Extent.Y + kTouch;
         }
