@@ -105,6 +105,7 @@ namespace BRIVIRIO
             BladeSet.UpdateTo(fukuda);// update the blades with the hero
 
             bad2.update(fukuda, heroD,fireBall);
+            fireBall.updateFire(fukuda, bad2);
             heroD.update(BladeSet, fukuda);
             // help2 appears the first time the hero is hit, because a hit makes him invincible.
             if (fukuda.invincible)

@@ -182,6 +182,36 @@ namespace BRIVIRIO.Tests
             Assert.True(hero.CenterY < 25);
         }
 
+        /// <summary>
+        /// Runs the tutorial with the hero held in the enemy's line of fire until a fireball
+        /// reaches him, within a bound.
+        /// </summary>
+        private static Hero FireAtHero(bool shield)
+        {
+            var level = new Level0();
+            Frames(level, 10);
+            var hero = Get<Hero>(level, "fukuda");
+            hero.Center = new Vector2(40, 60);
+            hero.hasShield = shield;
+            var flame = Get<XNACS1ParticleEmitter>(Get<Fire>(level, "fireBall"), "firepower");
+            for (int i = 0; i < 400 && !flame.Collided(hero); i++)
+                Frame(level);
+            Frame(level);
+            return hero;
+        }
+
+        [Fact]
+        public void TutorialFireCostsOneHealthUnlessTheHeroHoldsAShield()
+        {
+            Hero hero = FireAtHero(false);
+            Assert.Equal(2, hero.hpCount);
+            Assert.True(hero.invincible);
+
+            hero = FireAtHero(true);
+            Assert.Equal(3, hero.hpCount);
+            Assert.False(hero.invincible);
+        }
+
         [Fact]
         public void FallingBladeDropsOnlyWhenStoodOn()
         {
