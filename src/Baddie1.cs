@@ -188,7 +188,7 @@ namespace BRIVIRIO
                             XNACS1Base.PlayACue("hit");
                             hero.setAir();
                         }
-                        if (RightOf(hero) && Collided(hero))
+                        else if (RightOf(hero) && Collided(hero))
                         {
                             hero.CenterX = hero.CenterX - hero.Radius * 3;
                             hero.invincible = true;

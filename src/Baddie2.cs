@@ -130,12 +130,13 @@ namespace BRIVIRIO
             {
                 return;
             }
-            // If the hero is ahead, within range and at almost the same height, shooting and
-            // contact damage are skipped this frame.
+            // If the hero is ahead, within range and at almost the same height, the baddie starts
+            // chasing him.
             if (checkDistance(hero) && sleepingBaddie == false)
             {
                 if (Math.Abs(yDifference) < 1)
                 {
+                    currentState = baddieState.chaseHero;
                     return;
                 }
             }

@@ -221,16 +221,15 @@ namespace BRIVIRIO
                     XNACS1Base.PlayACue("hit");
                     hero.setAir();
                 }
-                if (RightOf(hero) && Collided(hero))
+                else if (RightOf(hero) && Collided(hero))
                 {
                     hero.CenterX = hero.CenterX - hero.Radius * 3;
                     hero.invincible = true;
                     XNACS1Base.PlayACue("hit");
                     hero.setAir();
                 }
-                // Because of the if/else, the last knockback always runs on top of any left/right
-                // push, so the hero can move up to 6 radii in total.
-                if (tail.Collided(hero))
+                // Only when neither side is clear does the tail pick the knockback direction.
+                else if (tail.Collided(hero))
                 {
                     hero.CenterX = hero.CenterX - hero.Radius * 3;
                     hero.invincible = true;
@@ -269,14 +268,14 @@ namespace BRIVIRIO
                     XNACS1Base.PlayACue("hit");
                     hero.setAir();
                 }
-                if (RightOf(hero) && Collided(hero))
+                else if (RightOf(hero) && Collided(hero))
                 {
                     hero.CenterX = hero.CenterX - hero.Radius * 3;
                     hero.invincible = true;
                     XNACS1Base.PlayACue("hit");
                     hero.setAir();
                 }
-                if (tail.Collided(hero))
+                else if (tail.Collided(hero))
                 {
                     hero.CenterX = hero.CenterX - hero.Radius * 3;
                     hero.invincible = true;
@@ -326,14 +325,14 @@ namespace BRIVIRIO
                     XNACS1Base.PlayACue("hit");
                     hero.setAir();
                 }
-                if (RightOf(hero) && Collided(hero))
+                else if (RightOf(hero) && Collided(hero))
                 {
                     hero.CenterX = hero.CenterX - hero.Radius * 3;
                     hero.invincible = true;
                     XNACS1Base.PlayACue("hit");
                     hero.setAir();
                 }
-                if (tail.Collided(hero))
+                else if (tail.Collided(hero))
                 {
                     hero.CenterX = hero.CenterX - hero.Radius * 3;
                     hero.invincible = true;

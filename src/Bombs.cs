@@ -50,11 +50,11 @@ namespace BRIVIRIO
             //applies the physics
             if (VelocityX > 0)
             {
-                VelocityX -= mElasticity * 0.3f;
+                VelocityX = Math.Max(0, VelocityX - mElasticity * 0.3f);
             }
             else if (VelocityX < 0)
             {
-                VelocityX += mElasticity * 0.3f;
+                VelocityX = Math.Min(0, VelocityX + mElasticity * 0.3f);
             }
             //makes bomb vanish is our hero is affected
             if (!hero.invincible && LeftOf(hero) && Collided(hero))
@@ -99,7 +99,7 @@ namespace BRIVIRIO
                 }
                 else
                 {
-                    VelocityY -= gravitationPull;//applies gravity while in air
+                    VelocityY *= -mElasticity;//bounces, keeping 22.5% of its speed
                 }
                 VelocityX *= 0.7f;//stops the bomb when landed
             }

@@ -8,7 +8,7 @@ namespace BRIVIRIO
     /// </summary>
     public class Camera
     {
-        private float mSafeZone = 0.6f;  // Safe zone percentage
+        private float mSafeZone = 0.4f;  // Safe zone percentage
 
         /// <summary>
         /// Centres a view of the given width on focusCenter. Example: width 160 gives height 90, so
@@ -49,8 +49,7 @@ namespace BRIVIRIO
         public float SafeZonePercentage
         {
             get { return mSafeZone; }
-            // Clamped to the range 0 to 0.45. The 0.6 field default is never clamped, because the
-            // constructor does not use the setter.
+            // Clamped to the range 0 to 0.45, so the left and right margins never cross.
             set
             {
                 mSafeZone = value;
@@ -68,8 +67,8 @@ namespace BRIVIRIO
         public void KeepPointInSafeZone(Vector2 pt)
         {
             // Distance from each edge that the point must keep. Example: at 0.45 and a width of
-            // 100, a point closer than 55 to the right edge pans the view.
-            Vector2 safeDim = (1.0f - SafeZonePercentage) * XNACS1Base.World.WorldDimension; // the safe zone dimension. So the culatitin to below is simpler
+            // 100, a point closer than 45 to the right edge pans the view.
+            Vector2 safeDim = SafeZonePercentage * XNACS1Base.World.WorldDimension; // the safe zone dimension. So the culatitin to below is simpler
 
             Vector2 delta = Vector2.Zero;
 

@@ -542,24 +542,23 @@ namespace BRIVIRIO
             else
             {
 
-                // Any blade that is not both below and touching switches the state to Air, so with
-                // more than one blade in the set this falls back to Air unless every blade is a
-                // support.
+                // Only when no blade is both below and touching does the state switch to Air.
+                bool supported = false;
                 for (int k = 0; k < mAllBlades.getSize(); k++)
                 {
                     
-                   if (Above(mAllBlades.getIndexOf(k))&&Collided(mAllBlades.getIndexOf(k)))
+                   if (!supported && Above(mAllBlades.getIndexOf(k))&&Collided(mAllBlades.getIndexOf(k)))
                    {
                        
-                       
+                       supported = true;
                        CenterX =CenterX+delta * 2.5f;
                    }
-                   else
-                   {
-                       setAir();
-                       firstLanding = true;
-                   }
                    
+                }
+                if (!supported)
+                {
+                    setAir();
+                    firstLanding = true;
                 }
 
             }
@@ -601,6 +600,7 @@ namespace BRIVIRIO
                 dyingTime = 100;
                 angle.Center = new Vector2(0, 0);
                 invincible = false;
+                invincibleTime = 120;
                 // The sprite is shown again and post-respawn invincibility is armed only while
                 // lives remain; at zero lives Update's game-over branch takes over.
                 if (lifeCount > 0)

@@ -117,13 +117,14 @@ namespace BRIVIRIO
                     timer = 40;
                     continueTime--;
                 }
-                // Timing out resets the flags so a later return to this level reloads it from
-                // scratch.
+                // Timing out resets the flags and the countdown so a later return to this level
+                // reloads it from scratch.
                 if (continueTime == 0)
                 {
                     XNACS1Base.PlayACue("gameover");
                     countdown.Label = "";
                     countdown.Texture = "empty";
+                    continueTime = 10;
                     NinjaVsAlien.currentLevelState = NinjaVsAlien.levelState.intro;
                     NinjaVsAlien.currentLevel = new Intro();
                     isLoaded = false;

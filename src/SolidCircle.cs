@@ -72,7 +72,7 @@ namespace BRIVIRIO
                             circleVInY *= block.Elasticity();
                             circleVInX *= block.FrictionReduction();
 
-                            Velocity = circleVInX * blockCloseToBallDir - circleVInY * blockYAxis;
+                            Velocity = -circleVInX * blockCloseToBallDir - circleVInY * blockYAxis;
                             Vector2 deltaXUnitNorm = distXtoBreach * blockYAxis;
                             // The sign of the projection tells which end was hit, so the push goes
                             // outward from that end.
@@ -118,14 +118,11 @@ namespace BRIVIRIO
                 {
                     case BoundCollideStatus.CollideTop:
                     case BoundCollideStatus.CollideBottom:
-                        VelocityX = -VelocityX;
+                        VelocityY = -VelocityY;
                         break;
                     case BoundCollideStatus.CollideLeft:
                     case BoundCollideStatus.CollideRight:
-                        VelocityY = -VelocityY;
-                        // A side-wall hit also zeroes horizontal speed, so the circle stops
-                        // sliding along the wall.
-                        VelocityX = 0.0f;
+                        VelocityX = -VelocityX;
                         break;
                 }
 

@@ -72,6 +72,16 @@ namespace BRIVIRIO.Tests
             Assert.True(hero.CenterX > x + 20);
             Press(level, Keys.W);
             Assert.True(level.Completed());
+
+            // The enemy chases a hero ahead of it at its own height, and its touch hurts.
+            level = new Level0();
+            Frames(level, 10);
+            hero = Get<Hero>(level, "fukuda");
+            x = Get<Baddie2>(level, "bad2").CenterX + 20;
+            hero.Center = new Vector2(x, 57.5f);
+            Frames(level, 20);
+            Assert.Equal(2, hero.hpCount);
+            Assert.Equal(x + 18, hero.CenterX, 0);
         }
 
         [Fact]
@@ -80,6 +90,12 @@ namespace BRIVIRIO.Tests
             var hero = new Hero();
             var level = new Level1(ref hero);
             Frame(level);
+            var minion = Get<BaddieSet1>(level, "bad1Set").getIndexOf(0);
+            hero.Center = minion.Center + new Vector2(11, 0);
+            Frame(level);
+            Assert.Equal(2, hero.hpCount);
+            Assert.Equal(minion.CenterX + 11 + 18, hero.CenterX, 0);
+
             hero.Center = Get<Gold>(level, "mGold").Center;
             Frame(level);
             Assert.Equal(1, hero.goldCount);
@@ -127,6 +143,15 @@ namespace BRIVIRIO.Tests
             Press(level, Keys.B);
             Frames(level, 30);
             Assert.True(Get<BaddieSet2>(level, "bad2Set").getIndexOf(0).sleepingBaddie);
+
+            // A patrolling enemy that touches the hero knocks him three radii away.
+            hero.invincible = false;
+            var enemy = Get<BaddieExtraSet>(level, "badExtSet").getIndexOf(0);
+            hero.Center = enemy.Center - new Vector2(11, 0);
+            float x = hero.CenterX;
+            Frame(level);
+            Assert.Equal(2, hero.hpCount);
+            Assert.Equal(x - 18, hero.CenterX, 0);
         }
 
         [Fact]
@@ -194,9 +219,9 @@ namespace BRIVIRIO.Tests
             Assert.Equal(NinjaVsAlien.levelState.menu, NinjaVsAlien.currentLevelState);
         }
 
-        private static Level1 LevelWithoutLives(Hero hero)
+        private static Level1 LevelWithoutLives(Hero hero, Level1 level = null)
         {
-            var level = new Level1(ref hero);
+            level ??= new Level1(ref hero);
             NinjaVsAlien.currentLevel = level;
             Frame(level);
             hero.lifeCount = 1;
@@ -213,6 +238,9 @@ namespace BRIVIRIO.Tests
             Frames(level, 400);
             Assert.Same(level, NinjaVsAlien.currentLevel);
             Frames(level, 10);
+            Assert.IsType<Intro>(NinjaVsAlien.currentLevel);
+            LevelWithoutLives(hero, level);
+            Frames(level, 410);
             Assert.IsType<Intro>(NinjaVsAlien.currentLevel);
 
             level = LevelWithoutLives(hero);
@@ -240,11 +268,15 @@ namespace BRIVIRIO.Tests
             Frame(level);
             Assert.False(hero.invincible);
 
-            float x = hero.CenterX;
+            // He comes back above the top step, lands at once and stays invincible for a while.
+            float x = hero.CenterX = 125;
             hero.setDying();
             Frames(level, 100);
             Assert.Equal(x + 35, hero.CenterX, 2);
             Assert.Equal(3, hero.lifeCount);
+            Frames(level, 100);
+            Assert.Equal(Hero.AirState.Land, hero.mCurrentAirState);
+            Assert.True(hero.invincible);
         }
 
         [Fact]

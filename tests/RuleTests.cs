@@ -64,10 +64,11 @@ namespace BRIVIRIO.Tests
             Assert.Equal(new Vector2(2, 0), bun.Velocity);
 
             bun = new Buns(new Vector2(-21, 1), 4);
-            bun.Velocity = new Vector2(2, 0);
+            bun.Velocity = new Vector2(2, -1);
             Assert.True(bun.Reflect(block));
             Assert.Equal(-24, bun.CenterX, 3);
             Assert.Equal(0, bun.VelocityX, 3);
+            Assert.Equal(-1, bun.VelocityY, 3);
         }
 
         [Fact]
@@ -78,12 +79,34 @@ namespace BRIVIRIO.Tests
             Assert.Equal(30, XNACS1Base.World.WorldMin.X, 3);
             camera.KeepPointInSafeZone(new Vector2(60, 50));
             Assert.Equal(-20, XNACS1Base.World.WorldMin.X, 3);
+            camera.SafeZonePercentage = 0.45f;
+            camera.KeepPointInSafeZone(new Vector2(80, 50));
+            Assert.Equal(-20, XNACS1Base.World.WorldMin.X, 3);
             Vector2 centre = XNACS1Base.World.WorldMin + XNACS1Base.World.WorldDimension / 2;
             camera.ZoomBy(-100);
             Assert.Equal(100, XNACS1Base.World.WorldDimension.X, 3);
             Vector2 after = XNACS1Base.World.WorldMin + XNACS1Base.World.WorldDimension / 2;
             Assert.Equal(centre.X, after.X, 3);
             Assert.Equal(centre.Y, after.Y, 3);
+        }
+
+        [Fact]
+        public void BombBouncesOnTheGroundThenStopsAndGoesBackToItsMinion()
+        {
+            XNACS1Base.World.SetWorldCoordinate(Vector2.Zero, 200);
+            var hero = new Hero();
+            var minion = new Baddie1(new Vector2(100, 8));
+            var bomb = new Bombs(minion.Center, 4);
+            bomb.fireBombNow(minion);
+            for (int i = 0; i < 60; i++)
+            {
+                bomb.updateBomb(hero, minion);
+                XNACS1Base.World.Advance();
+                Assert.True(bomb.CenterY > 3);
+            }
+            Assert.Equal(0, bomb.VelocityX);
+            bomb.updateBomb(hero, minion);
+            Assert.Equal(minion.Center, bomb.Center);
         }
 
         [Fact]
@@ -215,6 +238,7 @@ namespace BRIVIRIO.Tests
         [Fact]
         public void FallingBladeDropsOnlyWhenStoodOn()
         {
+            XNACS1Base.World.SetWorldCoordinate(Vector2.Zero, 200);
             var blade = new FallingBlade(new Vector2(100, 50), 20);
             var hero = new Hero();
             hero.Center = new Vector2(84, 50);
@@ -225,6 +249,14 @@ namespace BRIVIRIO.Tests
             blade.Update(hero);
             Assert.True(blade.ShouldTravel);
             Assert.True(blade.VelocityY < 0);
+            Assert.Equal(Hero.AirState.Fall, hero.mCurrentAirState);
+
+            // The hero stays in Fall on it, however many other blades the stage holds.
+            var blades = new SolidRectSet();
+            blades.add(new Blades(Vector2.Zero, 100, 50, "roof"));
+            blades.add(blade);
+            blades.UpdateTo(hero);
+            hero.Update(null, 1, 0, blades, new MovingBladeSet());
             Assert.Equal(Hero.AirState.Fall, hero.mCurrentAirState);
         }
     }
