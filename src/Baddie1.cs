@@ -76,6 +76,7 @@ namespace BRIVIRIO
         //chasing state
         public void chasingBun(Buns bun, Hero hero, Bombs bomb)
         {
+            ShouldTravel = false;
             switchTexture();
             checkCollision(hero);
             bunCollide(bun);

@@ -324,6 +324,7 @@ namespace BRIVIRIO
             {
                 currentState = baddieState.dead;
                 VelocityX = ninjaStar.VelocityX * 1.5f;
+                return;
             }
 
             if (0.5 > shootFireBall)

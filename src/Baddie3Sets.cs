@@ -59,6 +59,7 @@ namespace BRIVIRIO
                     if (solid[i].CenterY + solid[i].Radius < XNACS1Base.World.WorldMin.Y)
                     {
                         remove(solid[i]);
+                        i--;
                     }
             }
         }

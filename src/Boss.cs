@@ -255,9 +255,7 @@ namespace BRIVIRIO
                             XNACS1Base.PlayACue("hit");
                             hero.setAir();
                         }
-                        // This if/else does not pair with the LeftOf check above, so a hero on the
-                        // right side ends up pushed twice: by 3 radii and then by 4 radii.
-                        if (RightOf(hero) && Collided(hero))
+                        else if (RightOf(hero) && Collided(hero))
                         {
                             hero.CenterX = hero.CenterX - hero.Radius * 3;
                             hero.invincible = true;

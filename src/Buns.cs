@@ -113,7 +113,7 @@ namespace BRIVIRIO{
             {
                 VelocityX += mFriction * 0.7f;
             }
-            else
+            else if (VelocityX > 0)
             {
                 VelocityX -= mFriction * 0.9f;
             }

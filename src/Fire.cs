@@ -44,6 +44,7 @@ namespace BRIVIRIO
         {
             this.AddToAutoDrawSet();
             firepower.AddToAutoDrawSet();
+            fireTail.AddToAutoDrawSet();
             explosionCounter = 40;
             firepower.InitialSize =2;
             // The fireball starts 2 units to the right of the villain and moves at twice the
@@ -61,6 +62,7 @@ namespace BRIVIRIO
         {
             this.AddToAutoDrawSet();
             firepower.AddToAutoDrawSet();
+            fireTail.AddToAutoDrawSet();
             explosionCounter = 40;
             firepower.InitialSize = 2;
             Center = new Vector2(2, 0) + villian.Center;

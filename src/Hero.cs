@@ -434,6 +434,8 @@ namespace BRIVIRIO
             changeX = 0;
             changeX = changeX + delta*1.5f;
             changeX = MathHelper.Clamp(changeX, -1.2f, 1.2f);
+            // The step and the idle count run once, whichever number of blades hold the hero up.
+            bool supported = false;
             for (int j=0; j< mAllBlades.getSize(); j++)
             {
                 
@@ -448,8 +450,9 @@ namespace BRIVIRIO
                     {
                         setAir();
                     }
-                    else
+                    else if (!supported)
                     {
+                        supported = true;
                         // Idle animation: after 50 still frames the texture swaps to the "up"
                         // pose, and after 7 more frames it swaps back. Both counters then reset to
                         // 7, so later bobs repeat every 7 + 7 frames until movement restores the

@@ -60,8 +60,8 @@ namespace BRIVIRIO
             i += 0.05;
             // Orbit radius is 8 * 2 = 16 units; the three emitters run at full, half and double
             // rate of i, so they circle at different speeds.
-            f1.CenterX = (float)(8 * Math.Sin(i + 120) * 2 + FoxCenter.X);
-            f1.CenterY = (float)(8 * Math.Cos(i + 20) * 2 + FoxCenter.Y);
+            f1.CenterX = (float)(8 * Math.Sin(i) * 2 + FoxCenter.X);
+            f1.CenterY = (float)(8 * Math.Cos(i) * 2 + FoxCenter.Y);
             f1.Explode(5);
             f2.CenterX = (float)(8 * Math.Sin(i / 2) * 2 + FoxCenter.X);
             f2.CenterY = (float)(8 * Math.Cos(i / 2) * 2 + FoxCenter.Y);

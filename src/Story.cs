@@ -82,9 +82,9 @@ namespace BRIVIRIO
             // 40.
             begin--;
 
-            // Each press of A hides the current page and restarts the 40-frame delay before the
+            // Each press of A on a shown page hides it and restarts the 40-frame delay before the
             // next page appears.
-            if (XNACS1Base.GamePad.ButtonAClicked() && abutton == false && charcount <= 3)
+            if (XNACS1Base.GamePad.ButtonAClicked() && abutton == false && charcount <= 3 && begin < 0)
             {
                 character.Visible = false;
                 detail.Visible = false;
