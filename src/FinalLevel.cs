@@ -52,7 +52,7 @@ namespace BRIVIRIO
             fukuda.hp.CenterY = World.WorldMax.Y - 15;
             fukuda.gold.CenterY = World.WorldMax.Y - 25;
             playingMusic = false;
-            fukuda.angle.AddToAutoDrawSet();
+            fukuda.angel.AddToAutoDrawSet();
             fukuda.hp.AddToAutoDrawSet();
             fukuda.gold.AddToAutoDrawSet();
             fukuda.life.AddToAutoDrawSet();

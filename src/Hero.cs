@@ -47,7 +47,7 @@ namespace BRIVIRIO
 
         const float kSize = 6;
 
-        public XNACS1Circle angle;
+        public XNACS1Circle angel;
 
         public int goldCount;
 
@@ -79,8 +79,8 @@ namespace BRIVIRIO
             gameOver.Visible=false;
             invincible = false;
             firstLanding = true;
-            angle =new XNACS1Circle(Center,7,"Angel");
-            angle.Visible = false;
+            angel =new XNACS1Circle(Center,7,"Angel");
+            angel.Visible = false;
             goldCount = 0;
             hasShield = false;
             
@@ -578,9 +578,9 @@ namespace BRIVIRIO
 
             
             dyingTime--;
-            angle.CenterX = CenterX;
-            angle.Visible=true;
-            angle.CenterY++;
+            angel.CenterX = CenterX;
+            angel.Visible=true;
+            angel.CenterY++;
             Visible = false;
             Velocity = new Vector2(0, 0);
             invincible = true;
@@ -593,7 +593,7 @@ namespace BRIVIRIO
                 VelocityX = 0;
                 RotateAngle = 0;
                 XNACS1Base.PlayACue("die");
-                angle.Visible = false;
+                angel.Visible = false;
                 Texture = "HeroR";
                 
                 CenterX += 35;
@@ -601,7 +601,7 @@ namespace BRIVIRIO
                 hpCount = 3;
                 CenterY = XNACS1Base.World.WorldMax.Y- Radius;
                 dyingTime = 100;
-                angle.Center = new Vector2(0, 0);
+                angel.Center = new Vector2(0, 0);
                 invincible = false;
                 invincibleTime = 120;
                 // The sprite is shown again and post-respawn invincibility is armed only while

@@ -55,7 +55,7 @@ namespace BRIVIRIO
             fukuda.hp.CenterY = XNACS1Base.World.WorldMax.Y - 5;
 
             fukuda.hp.AddToAutoDrawSet();
-            fukuda.angle.AddToAutoDrawSet();
+            fukuda.angel.AddToAutoDrawSet();
             fukuda.life.RemoveFromAutoDrawSet();
             fukuda.gold.RemoveFromAutoDrawSet();
             fukuda.AddToAutoDrawSet();

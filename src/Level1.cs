@@ -62,7 +62,7 @@ namespace BRIVIRIO
             fukuda.life.CenterY = XNACS1Base.World.WorldMax.Y - 5;
             fukuda.hp.CenterY = XNACS1Base.World.WorldMax.Y - 15; 
             fukuda.gold.CenterY = XNACS1Base.World.WorldMax.Y - 25;
-            fukuda.angle.AddToAutoDrawSet();
+            fukuda.angel.AddToAutoDrawSet();
             fukuda.hp.AddToAutoDrawSet();
             fukuda.gold.AddToAutoDrawSet();
             fukuda.life.AddToAutoDrawSet();

@@ -189,7 +189,7 @@ namespace BRIVIRIO
             fukuda.hp.AddToAutoDrawSet();
             fukuda.gold.AddToAutoDrawSet();
             
-            fukuda.angle.AddToAutoDrawSet();
+            fukuda.angel.AddToAutoDrawSet();
             fukuda.shield.AddToAutoDrawSet();
             fukuda.shield2.AddToAutoDrawSet();
             fukuda.shield3.AddToAutoDrawSet();
@@ -410,7 +410,7 @@ namespace BRIVIRIO
     /// </summary>
     class Leaf : SolidCircle
     {
-        XNACS1Circle angle;
+        XNACS1Circle angel;
         float TrappedTime = 50f;
         public Leaf(Vector2 center)
         {
@@ -421,8 +421,8 @@ namespace BRIVIRIO
             Visible = true;
             Radius = 10;
             Center = center;
-            angle = new XNACS1Circle(Center, 7, "Angel");
-            angle.Visible = false;
+            angel = new XNACS1Circle(Center, 7, "Angel");
+            angel.Visible = false;
         }
 
         public void UpdateLeaf(Hero hero)

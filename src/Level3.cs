@@ -124,7 +124,7 @@ namespace BRIVIRIO
             fukuda.gold.CenterY = XNACS1Base.World.WorldMax.Y - 25;
             fukuda.hp.AddToAutoDrawSet();
             fukuda.gold.AddToAutoDrawSet();
-            fukuda.angle.AddToAutoDrawSet();
+            fukuda.angel.AddToAutoDrawSet();
             fukuda.AddToAutoDrawSet();
             fukuda.Visible = true;
             fukuda.life.AddToAutoDrawSet();

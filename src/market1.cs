@@ -63,7 +63,7 @@ namespace BRIVIRIO
         {
             base.Load();
             fukuda.hp.AddToAutoDrawSet();
-            fukuda.angle.AddToAutoDrawSet();
+            fukuda.angel.AddToAutoDrawSet();
             fukuda.life.AddToAutoDrawSet();
             fukuda.gold.AddToAutoDrawSet();
             fukuda.CenterX = 50;

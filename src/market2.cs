@@ -54,7 +54,7 @@ namespace BRIVIRIO
             base.Load();
 
             fukuda.hp.AddToAutoDrawSet(); 
-            fukuda.angle.AddToAutoDrawSet(); 
+            fukuda.angel.AddToAutoDrawSet(); 
             fukuda.life.AddToAutoDrawSet();
             fukuda.gold.AddToAutoDrawSet();
 
