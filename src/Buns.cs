@@ -56,7 +56,7 @@ namespace BRIVIRIO{
 
             // Rolling spin: angle = distance / radius in radians, converted to degrees. Example:
             // VelocityX 2, radius 2 gives about 57 degrees per frame.
-            float angleInDegree = VelocityX / Radius * 180 / 3.1415927f;
+            float angleInDegree = VelocityX / Radius * 180 / MathHelper.Pi;
             RotateAngle -= angleInDegree;
 
             for (int i = 0; i < mAllBlades.getSize(); i++)

@@ -158,7 +158,7 @@ namespace BRIVIRIO
                             // the parity and starts the descent.
                             if (princess.CenterY < XNACS1Base.World.WorldMax.Y / 2 + princess.Radius)
                             {
-                                princess.CenterY += (float)0.7f;
+                                princess.CenterY += 0.7f;
                                 
                             }
                             else
@@ -171,7 +171,7 @@ namespace BRIVIRIO
                         case 0:
                             if (princess.CenterY > XNACS1Base.World.WorldMax.Y / 2)
                             {
-                                princess.CenterY -= (float)0.7f;
+                                princess.CenterY -= 0.7f;
                             }
                             else
                             {
@@ -186,7 +186,7 @@ namespace BRIVIRIO
                     break;
                 case scene.s6:
                     princess.Label = "I Love You!\n \n \n \n \n \n \n \n";
-                    princess.CenterX -= (float)0.5f;
+                    princess.CenterX -= 0.5f;
                     // Ends when she comes within three radii of fukuda; she approaches from the
                     // right, so the difference stays positive until then.
                     if (princess.CenterX - fukuda.CenterX < 3 * princess.Radius)
@@ -197,8 +197,8 @@ namespace BRIVIRIO
                 case scene.s7:
                     fukuda.Texture = "heroL";
                     fukuda.Label = "AHHHH!!!!\n \n \n \n \n \n \n \n";
-                    fukuda.CenterX -= (float)0.7f;
-                    princess.CenterX -= (float)0.5f;
+                    fukuda.CenterX -= 0.7f;
+                    princess.CenterX -= 0.5f;
                     // Both keep moving left until the princess is two radii past the left edge;
                     // then the credits are placed below the bottom edge to scroll up.
                     if(princess.CenterX < XNACS1Base.World.WorldMin.X - 2 * princess.Radius)
@@ -215,7 +215,7 @@ namespace BRIVIRIO
                     end.CenterY = XNACS1Base.World.WorldMax.Y / 2;
                     end.Label = "The End";
                     // Rises half a unit per frame with no stop condition.
-                    credit.CenterY += (float)0.5f;
+                    credit.CenterY += 0.5f;
                     break;
             }
             

@@ -168,11 +168,11 @@ namespace BRIVIRIO
                     lifeUp.LabelColor = Color.Black;
                     shield.LabelColor = Color.Black;
                     // Health is sold only while hpCount is below 3, so health can never be bought
-                    // above 3. The price 3 is written out here and does not use hpCost.
-                    if (XNACS1Base.GamePad.ButtonAClicked() && fukuda.getGoldCount() >= 3 && fukuda.getHpCount() < 3)
+                    // above 3.
+                    if (XNACS1Base.GamePad.ButtonAClicked() && fukuda.getGoldCount() >= hpCost && fukuda.getHpCount() < 3)
                     {
                         fukuda.setHpCount();
-                        fukuda.goldDecrease(3);
+                        fukuda.goldDecrease(hpCost);
                         XNACS1Base.PlayACue("buy");
                         currentItem = items.mNone;
                     }
@@ -191,12 +191,11 @@ namespace BRIVIRIO
                     healthUp.LabelColor = Color.Black;
                     lifeUp.LabelColor = Color.Yellow;
                     shield.LabelColor = Color.Black;
-                    // Lives have no upper limit. The price 5 is written out here and does not use
-                    // lifeCost.
-                    if (XNACS1Base.GamePad.ButtonAClicked() && fukuda.getGoldCount() >= 5)
+                    // Lives have no upper limit.
+                    if (XNACS1Base.GamePad.ButtonAClicked() && fukuda.getGoldCount() >= lifeCost)
                     {
                         fukuda.setLifeCount();
-                        fukuda.goldDecrease(5);
+                        fukuda.goldDecrease(lifeCost);
                         XNACS1Base.PlayACue("buy");
                         currentItem = items.mNone;
                     }
