@@ -117,8 +117,6 @@ namespace BRIVIRIO
         public Boolean checkDistance(XNACS1Circle obj)
         {
             float disDiff = obj.Center.X - Center.X;
-            float tempY = obj.Center.Y;
-            float heroY = Center.Y;
             // Only objects ahead in the direction of travel and within 40 units count as seen.
             if (((disDiff < 0) && (Velocity.X < 0)) || ((disDiff > 0) && (Velocity.X > 0)))
             {
@@ -152,8 +150,6 @@ namespace BRIVIRIO
             checkCollision(hero);
             patrolRoute();
             switchTexture();
-            float heroY = hero.Center.Y;
-            float tempY = Center.Y;
             //if bun on sight - chase mode
             float bunY = bun.Center.Y - Center.Y;
             // The bun must also be within 4 units vertically, which keeps it to roughly the same
@@ -267,8 +263,6 @@ namespace BRIVIRIO
             checkCollision(hero);
             patrolRoute();
             switchTexture();
-            float heroY = hero.Center.Y;
-            float tempY = Center.Y;
             //if hit by sleepDart
             if (checkDartStatus(hero, dart)) { return; }
             else
@@ -315,8 +309,6 @@ namespace BRIVIRIO
             checkCollision(hero);
             patrolRoute();
             switchTexture();
-            float heroY = hero.Center.Y;
-            float tempY = Center.Y;
             //if hit by ninjaStar
             if (Collided(ninjaStar) && ninjaStar.Visible == true)
             {

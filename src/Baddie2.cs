@@ -261,7 +261,6 @@ namespace BRIVIRIO
         public Boolean checkDistance(XNACS1Circle obj)
         {
             float xDifference = obj.Center.X - Center.X;
-            float yDifference = obj.Center.Y - Center.Y;
             if (xDifference < 0 && Velocity.X < 0 || xDifference > 0 && Velocity.X > 0)
             {
                 if (Math.Abs(xDifference) < 40)
@@ -318,7 +317,6 @@ namespace BRIVIRIO
             sleepTimer = 400;
             patrolRoute();
             switchTexture();
-            float yDistance = hero.Center.Y - Center.Y;
 
             if (ninjaStar.Visible && Collided(ninjaStar))
             {

@@ -206,8 +206,6 @@ namespace BRIVIRIO
             patrolRoute();
             switchTexture();
 
-            float heroY = hero.Center.Y;
-            float fallGuyY = Center.Y;
             // invincible is set in every branch below, so one contact costs exactly 1 hp until
             // something else clears it.
             if (!hero.invincible && Collided(hero))
@@ -312,8 +310,6 @@ namespace BRIVIRIO
             sleepTimer = 400.0f;
             patrolRoute();
             switchTexture();
-            float heroY = hero.Center.Y;
-            float fallGuyY = Center.Y;
             if (!hero.invincible && Collided(hero))
             {
                 hero.hpCount--;
