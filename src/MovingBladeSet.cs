@@ -29,19 +29,19 @@ namespace BRIVIRIO
         /// Reflects the hero and bun against every blade. Baddies and bombs are paired by index, so
         /// the bomb set needs at least as many entries as the baddie set.
         /// </summary>
-        public void Update(SolidCircle obj1, SolidCircle obj2, BaddieSet1 obj3, BombSet obj4)
+        public void Update(SolidCircle hero, SolidCircle bun, BaddieSet1 baddies, BombSet bombs)
         {
             foreach (MovingBlade a in mbSet)
             {
-                obj1.Reflect(a); // fukuda
-                obj2.Reflect(a); // bun
+                hero.Reflect(a);
+                bun.Reflect(a);
             }
-            for (int i = 0; i < obj3.getSize(); i++)
+            for (int i = 0; i < baddies.getSize(); i++)
             {// bad vs bomb
                 foreach (MovingBlade b in mbSet)
                 {
-                    obj3.getIndexOf(i).Reflect(b);
-                    obj4.getIndexOf(i).Reflect(b);
+                    baddies.getIndexOf(i).Reflect(b);
+                    bombs.getIndexOf(i).Reflect(b);
                 }
             }
         }

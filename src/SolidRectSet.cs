@@ -32,21 +32,21 @@ namespace BRIVIRIO
         /// Baddies and bombs are paired by index. Each baddie index also reads the bomb set, so it
         /// must be at least as large.
         /// </summary>
-        public void Update(SolidCircle obj1, SolidCircle obj2, BaddieSet1 obj3, BombSet obj4)
+        public void Update(SolidCircle hero, SolidCircle bun, BaddieSet1 baddies, BombSet bombs)
         {
             foreach (SolidRect a in solidR)
             {
-                obj1.Reflect(a);//fukuda
-                obj2.Reflect(a);//bun
+                hero.Reflect(a);
+                bun.Reflect(a);
             }
-            for (int i = 0; i < obj3.getSize(); i ++)
+            for (int i = 0; i < baddies.getSize(); i ++)
             {// baddie and bomb
                 
                 foreach (SolidRect b in solidR)
                 {
                     
-                    obj3.getIndexOf(i).Reflect(b);
-                    obj4.getIndexOf(i).Reflect(b);
+                    baddies.getIndexOf(i).Reflect(b);
+                    bombs.getIndexOf(i).Reflect(b);
                 }
          
             }
