@@ -16,14 +16,14 @@ namespace BRIVIRIO
         /// </summary>
         public Camera(Vector2 focusCenter, float worldWidth)
         {  // default camera w/h ratio: 16/9
-            Vector2 _center;
+            Vector2 lowerLeft;
             
-            _center = new Vector2();
+            lowerLeft = new Vector2();
             float height = worldWidth * 9 / 16;
-            _center.X = focusCenter.X - worldWidth / 2;
-            _center.Y = focusCenter.Y - height / 2;
+            lowerLeft.X = focusCenter.X - worldWidth / 2;
+            lowerLeft.Y = focusCenter.Y - height / 2;
 
-            XNACS1Base.World.SetWorldCoordinate(_center, worldWidth);
+            XNACS1Base.World.SetWorldCoordinate(lowerLeft, worldWidth);
         }
         public void MoveCamera(Vector2 delta)
         {
