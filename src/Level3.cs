@@ -38,7 +38,7 @@ namespace BRIVIRIO
             CenterY += 0.5f;  // just going upward
             // Offset stays within plus or minus mAmplitude of mInitPos.X, so with 20 and 100 the
             // rocket keeps between x 80 and 120.
-            CenterX = mInitPos.X + GetYValue(CenterY);
+            CenterX = mInitPos.X + GetXOffset(CenterY);
             float gap = CenterY - hero.CenterY;
             // Once the rocket is 70 percent of the visible height above the hero, the hero is
             // carried up at the rocket's own speed and the view follows, so the gap stops growing.
@@ -76,12 +76,11 @@ namespace BRIVIRIO
         }
 
         /// <summary>
-        /// Despite the parameter name, the input is the rocket's height and the result is a
-        /// horizontal offset.
+        /// Horizontal offset of the sine path at the given height.
         /// </summary>
-        private float GetYValue(float x)
+        private float GetXOffset(float height)
         {
-            return mAmplitude * (float)System.Math.Sin(x * mFrequencyScale);
+            return mAmplitude * (float)System.Math.Sin(height * mFrequencyScale);
         }
     }
     class Level3 : Level
