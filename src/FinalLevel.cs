@@ -130,8 +130,7 @@ namespace BRIVIRIO
             else {
 
                 Unload();
-                bool gameover= gameOver();
-                if (gameover)
+                if (gameOver())
                 {
                     fukuda.resetHero();
                     fukuda.invincible = false;

@@ -226,8 +226,7 @@ namespace BRIVIRIO
                 // With no lives left the level is cleared, and after the game-over screen
                 // finishes, the hero is reset for a new run.
                 Unload();
-                bool finish = gameOver();
-                if (finish)
+                if (gameOver())
                 {
                     view.KeepPointInSafeZone(new Vector2(XNACS1Base.World.WorldMin.X + 85, XNACS1Base.World.WorldMin.Y));
                     fukuda.resetHero();

@@ -391,8 +391,7 @@ namespace BRIVIRIO
                 Unload();
                 // View is moved back near the start and the hero reset only when the player picks
                 // restart.
-                bool gameRestart = gameOver();
-                if(gameRestart)
+                if (gameOver())
                 {
                     view.KeepPointInSafeZone(new Vector2(XNACS1Base.World.WorldMin.X + 85, XNACS1Base.World.WorldMin.Y));
                     fukuda.resetHero();
