@@ -19,7 +19,7 @@ namespace BRIVIRIO
         public XNACS1Rectangle mVelocity;
         private float mFriction;
         private LeafTrapSet Traps;
-        private Blades foxPlatform;
+        private Blades oniPlatform;
         private SolidRectSet BladeSet;
         private MovingBladeSet mbSet;
         private bool levelFailed = false;
@@ -128,12 +128,12 @@ namespace BRIVIRIO
             BladeSet.add(new Blades(new Vector2(850, 65), 40));
             BladeSet.add(new Blades(new Vector2(900, 35), 25));
             BladeSet.add(new Blades(new Vector2(940, 60), 25));
-            // This platform holds the boss, which is created just above it at (975,92).
-            foxPlatform = new Blades(new Vector2(975, 80), 50);
+            // This platform holds the Oni spirit, which is created just above it at (975,92).
+            oniPlatform = new Blades(new Vector2(975, 80), 50);
             // The bamboo floor spans twice the level length and carries the hero's ground height
             // of 7.5.
             BladeSet.add(new Blades(new Vector2(0, 1), maxX * 2, 8, "bamboo"));
-            BladeSet.add(foxPlatform);
+            BladeSet.add(oniPlatform);
              
 
             mbSet = new MovingBladeSet();
