@@ -98,7 +98,6 @@ namespace XNACS1Lib
         public bool LeftOf(XNACS1Primitive other) => CenterX < other.CenterX - other.Extent.X;
         public bool RightOf(XNACS1Primitive other) => CenterX > other.CenterX + other.Extent.X;
         public bool Above(XNACS1Primitive other) => CenterY > other.CenterY + other.Extent.Y;
-        public bool Below(XNACS1Primitive other) => CenterY < other.CenterY - other.Extent.Y;
     }
 
     public class XNACS1Circle : XNACS1Primitive
